@@ -1,0 +1,10 @@
+#!/bin/sh
+# Builds everything and starts the launcher under Mono (inside Xvfb when there is no display).
+set -e
+cd "$(dirname "$0")"
+dotnet build -v q
+export MONO_IOMAP=all
+if [ -n "$DISPLAY" ]; then
+    exec mono src/bin/Debug/net48/FlexGuiLauncher.exe
+fi
+exec xvfb-run -a mono src/bin/Debug/net48/FlexGuiLauncher.exe
