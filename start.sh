@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")"
 dotnet build -v q
 export MONO_IOMAP=all
+export LD_LIBRARY_PATH="$PWD/stubs/lib${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 if [ -n "$DISPLAY" ]; then
     exec mono src/bin/Debug/net48/FlexGuiLauncher.exe
 fi
