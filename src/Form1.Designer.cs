@@ -76,6 +76,7 @@ namespace FlexGuiLauncher
             this.labelColor = new System.Windows.Forms.Label();
             this.textBoxColor = new FlexGuiLauncher.GradationTextBox();
             this.buttonConfigSave = new System.Windows.Forms.Button();
+            this.folderBrowserDialogProject = new System.Windows.Forms.FolderBrowserDialog();
             this.panelTop.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
@@ -107,6 +108,8 @@ namespace FlexGuiLauncher
             this.splitButtonProject.Name = "splitButtonProject";
             this.splitButtonProject.Size = new System.Drawing.Size(110, 23);
             this.splitButtonProject.TabIndex = 0;
+            this.splitButtonProject.Click += new System.EventHandler(this.splitButtonProject_Click);
+            this.splitButtonProject.DropDownOpening += new System.ComponentModel.CancelEventHandler(this.splitButtonProject_DropDownOpening);
             // 
             // buttonCompile
             // 
@@ -179,6 +182,8 @@ namespace FlexGuiLauncher
             this.listViewFiles.TabIndex = 0;
             this.listViewFiles.UseCompatibleStateImageBehavior = false;
             this.listViewFiles.View = System.Windows.Forms.View.Details;
+            this.listViewFiles.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listViewFiles_ColumnClick);
+            this.listViewFiles.ItemActivate += new System.EventHandler(this.listViewFiles_ItemActivate);
             // 
             // columnName
             // 
@@ -218,12 +223,14 @@ namespace FlexGuiLauncher
             this.menuOpen.Name = "menuOpen";
             this.menuOpen.Size = new System.Drawing.Size(160, 22);
             this.menuOpen.Text = "開く";
+            this.menuOpen.Click += new System.EventHandler(this.menuOpen_Click);
             // 
             // menuSetTarget
             // 
             this.menuSetTarget.Name = "menuSetTarget";
             this.menuSetTarget.Size = new System.Drawing.Size(160, 22);
             this.menuSetTarget.Text = "ターゲットに設定";
+            this.menuSetTarget.Click += new System.EventHandler(this.menuSetTarget_Click);
             // 
             // menuNew
             // 
@@ -530,6 +537,10 @@ namespace FlexGuiLauncher
             this.buttonConfigSave.Text = "保存";
             this.buttonConfigSave.UseVisualStyleBackColor = true;
             // 
+            // folderBrowserDialogProject
+            // 
+            this.folderBrowserDialogProject.Description = "プロジェクトのフォルダを選択してください。";
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -606,5 +617,6 @@ namespace FlexGuiLauncher
         private System.Windows.Forms.Label labelColor;
         private GradationTextBox textBoxColor;
         private System.Windows.Forms.Button buttonConfigSave;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialogProject;
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace FlexGuiLauncher
@@ -9,9 +12,20 @@ namespace FlexGuiLauncher
     /// </summary>
     public partial class Form1 : Form
     {
+        /// <summary>
+        /// プロジェクト履歴の最大数
+        /// </summary>
+        private const int HistoryMax = 10;
+
+        /// <summary>
+        /// ファイル一覧に表示中のフォルダ
+        /// </summary>
+        private string currentFolder = "";
+
         public Form1()
         {
             InitializeComponent();
+            this.listViewFiles.ListViewItemSorter = new ListViewItemComparer(0);
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -40,6 +54,13 @@ namespace FlexGuiLauncher
             this.textBoxFlexOption.Text = settings.strFlexOption;
             this.settingFlexPath.addTextChangedHandler(this.settingFlexPath_TextChanged);
             this.settingEditor.addTextChangedHandler(this.settingEditor_TextChanged);
+
+            //前回のプロジェクトとターゲット
+            if (!String.IsNullOrEmpty(settings.strProjectPath))
+            {
+                OpenProject(settings.strProjectPath);
+            }
+            this.pathPanelTarget.Path = settings.strTargetFile;
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
@@ -72,5 +93,195 @@ namespace FlexGuiLauncher
         {
             Properties.Settings.Default.strFlexOption = this.textBoxFlexOption.Text;
         }
+
+        #region プロジェクト
+
+        private void splitButtonProject_Click(object sender, EventArgs e)
+        {
+            string path = Properties.Settings.Default.strProjectPath;
+            if (String.IsNullOrEmpty(path))
+            {
+                path = SHFOpRap.GetSpecialFolderPath(SHFOpRap.SPFolder.CSIDL_PERSONAL);
+            }
+            this.folderBrowserDialogProject.SelectedPath = path;
+            if (this.folderBrowserDialogProject.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenProject(this.folderBrowserDialogProject.SelectedPath);
+            }
+        }
+
+        /// <summary>
+        /// ドロップダウンに履歴（新しい順）を並べる
+        /// </summary>
+        private void splitButtonProject_DropDownOpening(object sender, CancelEventArgs e)
+        {
+            this.splitButtonProject.Items.Clear();
+            StringCollection history = Properties.Settings.Default.pathHistory;
+            if (history == null)
+            {
+                return;
+            }
+            foreach (string path in history)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(path);
+                item.Click += new EventHandler(this.historyItem_Click);
+                this.splitButtonProject.Items.Add(item);
+            }
+        }
+
+        private void historyItem_Click(object sender, EventArgs e)
+        {
+            OpenProject(((ToolStripItem)sender).Text);
+        }
+
+        /// <summary>
+        /// プロジェクトフォルダを開き、履歴の先頭に置いて一覧表示する
+        /// </summary>
+        private void OpenProject(string path)
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            StringCollection history = settings.pathHistory;
+            if (history == null)
+            {
+                history = new StringCollection();
+            }
+            history.Remove(path);
+
+            if (!Directory.Exists(path))
+            {
+                MessageBox.Show(this, "フォルダが見つかりません。\n" + path, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                settings.pathHistory = history;
+                return;
+            }
+
+            history.Insert(0, path);
+            while (history.Count > HistoryMax)
+            {
+                history.RemoveAt(HistoryMax);
+            }
+            settings.pathHistory = history;
+            settings.strProjectPath = path;
+            this.pathPanelProject.Path = path;
+            ShowFileList(path);
+        }
+
+        #endregion
+
+        #region ファイル一覧
+
+        /// <summary>
+        /// フォルダの中身を一覧に表示する。先頭は常に上の階層 ".."
+        /// </summary>
+        private void ShowFileList(string folder)
+        {
+            this.currentFolder = folder;
+            this.listViewFiles.BeginUpdate();
+            this.listViewFiles.Items.Clear();
+            this.imageListFiles.Images.Clear();
+
+            ListViewItem up = new ListViewItem(new string[] { "..", "", "", "" });
+            up.Tag = Path.GetDirectoryName(folder) ?? folder;
+            this.listViewFiles.Items.Add(up);
+
+            foreach (string dir in Directory.GetDirectories(folder))
+            {
+                AddFileItem(dir, "", null, Directory.GetLastWriteTime(dir));
+            }
+            foreach (string file in Directory.GetFiles(folder))
+            {
+                FileInfo info = new FileInfo(file);
+                AddFileItem(file, String.Format("{0:#,0} KB", (info.Length + 1023) / 1024), info.Length, info.LastWriteTime);
+            }
+
+            this.listViewFiles.Sort();
+            this.listViewFiles.EndUpdate();
+        }
+
+        private void AddFileItem(string path, string sizeText, object size, DateTime date)
+        {
+            ListViewItem item = new ListViewItem(new string[] {
+                Path.GetFileName(path), sizeText, SHFOpRap.GetFileType(path), date.ToString("yyyy/MM/dd HH:mm") });
+            item.Tag = path;
+            item.SubItems[1].Tag = size;
+            item.SubItems[3].Tag = date;
+
+            Icon icon = SHFOpRap.GetFileIcon(path, SHFOpRap.IconSize.SHGFI_SMALLICON);
+            if (icon != null)
+            {
+                this.imageListFiles.Images.Add(path, icon);
+                item.ImageKey = path;
+            }
+            this.listViewFiles.Items.Add(item);
+        }
+
+        private void listViewFiles_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            ((ListViewItemComparer)this.listViewFiles.ListViewItemSorter).column = e.Column;
+            this.listViewFiles.Sort();
+        }
+
+        /// <summary>
+        /// 選択中の項目のパス（無ければnull）
+        /// </summary>
+        private string SelectedPath()
+        {
+            if (this.listViewFiles.SelectedItems.Count == 0)
+            {
+                return null;
+            }
+            return (string)this.listViewFiles.SelectedItems[0].Tag;
+        }
+
+        /// <summary>
+        /// フォルダなら一覧を移動し、ファイルならエディタで開く
+        /// </summary>
+        private void listViewFiles_ItemActivate(object sender, EventArgs e)
+        {
+            string path = SelectedPath();
+            if (path == null)
+            {
+                return;
+            }
+            if (Directory.Exists(path))
+            {
+                ShowFileList(path);
+            }
+            else
+            {
+                OpenInEditor(path, "0");
+            }
+        }
+
+        private void menuOpen_Click(object sender, EventArgs e)
+        {
+            listViewFiles_ItemActivate(sender, e);
+        }
+
+        private void menuSetTarget_Click(object sender, EventArgs e)
+        {
+            string path = SelectedPath();
+            if (path != null && File.Exists(path))
+            {
+                Properties.Settings.Default.strTargetFile = path;
+                this.pathPanelTarget.Path = path;
+            }
+        }
+
+        /// <summary>
+        /// エディタで開く。起動に失敗したらメッセージを出す
+        /// </summary>
+        private void OpenInEditor(string path, string row)
+        {
+            try
+            {
+                ASProcessInfo.Run(path, row);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "エディタを起動できませんでした。\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        #endregion
     }
 }
