@@ -184,6 +184,11 @@ namespace FlexGuiLauncher
             this.listViewFiles.View = System.Windows.Forms.View.Details;
             this.listViewFiles.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listViewFiles_ColumnClick);
             this.listViewFiles.ItemActivate += new System.EventHandler(this.listViewFiles_ItemActivate);
+            this.listViewFiles.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.listViewFiles_AfterLabelEdit);
+            this.listViewFiles.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.listViewFiles_ItemDrag);
+            this.listViewFiles.DragEnter += new System.Windows.Forms.DragEventHandler(this.listViewFiles_DragOver);
+            this.listViewFiles.DragOver += new System.Windows.Forms.DragEventHandler(this.listViewFiles_DragOver);
+            this.listViewFiles.DragDrop += new System.Windows.Forms.DragEventHandler(this.listViewFiles_DragDrop);
             // 
             // columnName
             // 
@@ -217,6 +222,7 @@ namespace FlexGuiLauncher
             this.menuProperty});
             this.contextMenuFiles.Name = "contextMenuFiles";
             this.contextMenuFiles.Size = new System.Drawing.Size(161, 136);
+            this.contextMenuFiles.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuFiles_Opening);
             // 
             // menuOpen
             // 
@@ -243,18 +249,21 @@ namespace FlexGuiLauncher
             this.menuRename.Name = "menuRename";
             this.menuRename.Size = new System.Drawing.Size(160, 22);
             this.menuRename.Text = "名前の変更";
+            this.menuRename.Click += new System.EventHandler(this.menuRename_Click);
             // 
             // menuDelete
             // 
             this.menuDelete.Name = "menuDelete";
             this.menuDelete.Size = new System.Drawing.Size(160, 22);
             this.menuDelete.Text = "削除";
+            this.menuDelete.Click += new System.EventHandler(this.menuDelete_Click);
             // 
             // menuProperty
             // 
             this.menuProperty.Name = "menuProperty";
             this.menuProperty.Size = new System.Drawing.Size(160, 22);
             this.menuProperty.Text = "プロパティ";
+            this.menuProperty.Click += new System.EventHandler(this.menuProperty_Click);
             // 
             // imageListFiles
             // 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
@@ -279,6 +280,162 @@ namespace FlexGuiLauncher
             catch (Exception ex)
             {
                 MessageBox.Show(this, "エディタを起動できませんでした。\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        #endregion
+
+        #region ファイル操作
+
+        /// <summary>
+        /// 選択中の項目のパス。上の階層 ".." は操作の対象にしない
+        /// </summary>
+        private string SelectedFilePath()
+        {
+            if (this.listViewFiles.SelectedItems.Count == 0 || this.listViewFiles.SelectedItems[0].Index == 0)
+            {
+                return null;
+            }
+            return (string)this.listViewFiles.SelectedItems[0].Tag;
+        }
+
+        private void menuRename_Click(object sender, EventArgs e)
+        {
+            if (SelectedFilePath() != null)
+            {
+                this.listViewFiles.SelectedItems[0].BeginEdit();
+            }
+        }
+
+        private void listViewFiles_AfterLabelEdit(object sender, LabelEditEventArgs e)
+        {
+            string path = (string)this.listViewFiles.Items[e.Item].Tag;
+            if (e.Label == null || e.Item == 0 || !SHFOpRap.Rename(this, path, e.Label))
+            {
+                e.CancelEdit = true;
+                return;
+            }
+            //編集が終わってから一覧を作り直す
+            this.BeginInvoke(new MethodInvoker(delegate { ShowFileList(this.currentFolder); }));
+        }
+
+        private void menuDelete_Click(object sender, EventArgs e)
+        {
+            string path = SelectedFilePath();
+            if (path != null)
+            {
+                SHFOpRap.DeleteToDuster(this, path);
+                ShowFileList(this.currentFolder);
+            }
+        }
+
+        private void menuProperty_Click(object sender, EventArgs e)
+        {
+            string path = SelectedFilePath();
+            if (path != null)
+            {
+                SHFOpRap.ViewPropertySheet(this, path);
+                ShowFileList(this.currentFolder);
+            }
+        }
+
+        private void listViewFiles_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            List<string> paths = new List<string>();
+            foreach (ListViewItem item in this.listViewFiles.SelectedItems)
+            {
+                if (item.Index != 0)
+                {
+                    paths.Add((string)item.Tag);
+                }
+            }
+            if (paths.Count > 0)
+            {
+                this.listViewFiles.DoDragDrop(new MyDataObject(DataFormats.FileDrop, paths.ToArray(), this.listViewFiles),
+                    DragDropEffects.Move | DragDropEffects.Copy);
+            }
+        }
+
+        /// <summary>
+        /// 一覧内のドラッグはフォルダ項目への移動、外からのファイルは表示中のフォルダへのコピー
+        /// </summary>
+        private DragDropEffects DropEffect(DragEventArgs e, out string folder)
+        {
+            folder = null;
+            MyDataObject data = e.Data as MyDataObject;
+            if (data != null && data.IsSender(this.listViewFiles))
+            {
+                Point p = this.listViewFiles.PointToClient(new Point(e.X, e.Y));
+                ListViewItem item = this.listViewFiles.GetItemAt(p.X, p.Y);
+                if (item != null && !item.Selected && Directory.Exists((string)item.Tag))
+                {
+                    folder = (string)item.Tag;
+                    return DragDropEffects.Move;
+                }
+                return DragDropEffects.None;
+            }
+            if (e.Data.GetDataPresent(DataFormats.FileDrop) && this.currentFolder != "")
+            {
+                folder = this.currentFolder;
+                return DragDropEffects.Copy;
+            }
+            return DragDropEffects.None;
+        }
+
+        private void listViewFiles_DragOver(object sender, DragEventArgs e)
+        {
+            string folder;
+            e.Effect = DropEffect(e, out folder);
+        }
+
+        private void listViewFiles_DragDrop(object sender, DragEventArgs e)
+        {
+            string folder;
+            DragDropEffects effect = DropEffect(e, out folder);
+            if (effect == DragDropEffects.None)
+            {
+                return;
+            }
+            foreach (string path in (string[])e.Data.GetData(DataFormats.FileDrop))
+            {
+                if (effect == DragDropEffects.Move)
+                {
+                    SHFOpRap.Move(this, path, folder);
+                }
+                else
+                {
+                    SHFOpRap.Copy(this, path, folder);
+                }
+            }
+            ShowFileList(this.currentFolder);
+        }
+
+        /// <summary>
+        /// 「新規作成」にテンプレートフォルダの中身を並べる
+        /// </summary>
+        private void contextMenuFiles_Opening(object sender, CancelEventArgs e)
+        {
+            this.menuNew.DropDownItems.Clear();
+            string folder = Path.Combine(Application.StartupPath, Properties.Settings.Default.pathTemplate);
+            if (!Directory.Exists(folder))
+            {
+                return;
+            }
+            foreach (string entry in Directory.GetFileSystemEntries(folder))
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(Path.GetFileName(entry));
+                item.Tag = entry;
+                item.Click += new EventHandler(this.templateItem_Click);
+                this.menuNew.DropDownItems.Add(item);
+            }
+        }
+
+        private void templateItem_Click(object sender, EventArgs e)
+        {
+            if (this.currentFolder != "")
+            {
+                SHFOpRap.Copy(this, (string)((ToolStripItem)sender).Tag, this.currentFolder);
+                ShowFileList(this.currentFolder);
             }
         }
 

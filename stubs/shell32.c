@@ -67,7 +67,10 @@ typedef struct {
     int32_t hProcess;
 } SHELLEXECUTEINFO;
 
-/* First entry of a UTF-16 list (up to its first null) as UTF-8; 0 when empty or too long. */
+/*
+ * First entry of a UTF-16 list (up to its first null) as UTF-8; 0 when empty or too long.
+ * Backslashes become slashes, as the Windows shell takes both and MONO_IOMAP keeps them.
+ */
 static int to_utf8(const WCHAR *s, char *out, size_t size)
 {
     size_t n = 0;
@@ -83,7 +86,9 @@ static int to_utf8(const WCHAR *s, char *out, size_t size)
         if (n + 4 >= size) {
             return 0;
         }
-        if (c < 0x80) {
+        if (c == '\\') {
+            out[n++] = '/';
+        } else if (c < 0x80) {
             out[n++] = (char)c;
         } else if (c < 0x800) {
             out[n++] = (char)(0xC0 | (c >> 6));

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -138,6 +140,72 @@ namespace FlexGuiLauncher.Tests
             Properties.Settings.Default.strAsOpenExe = Path.Combine(project, "no-editor");
             Assert.NotNull(FormDriver.AnswerDialog(() => Activate("b.txt")));
             Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void RenameByLabelEditAndAnEmptyNameKeepsTheFile()
+        {
+            OpenProject();
+            Select("a.mxml");
+            Menu("menuRename");
+            FormDriver.Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(2, "app.mxml"));
+            FormDriver.PumpUntil(() => Names().Contains("app.mxml"));
+            Assert.False(File.Exists(Path.Combine(project, "a.mxml")));
+
+            LabelEditEventArgs empty = new LabelEditEventArgs(2, "");
+            FormDriver.Raise(list, "OnAfterLabelEdit", empty);
+            Assert.True(empty.CancelEdit);
+            Assert.True(File.Exists(Path.Combine(project, "app.mxml")));
+        }
+
+        [Fact]
+        public void DeleteMovesTheItemIntoTheTrash()
+        {
+            string data = FormDriver.TempFolder();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            OpenProject();
+            Select("b.txt");
+            Menu("menuDelete");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            Assert.Equal(new[] { "..", "sub", "a.mxml" }, Names());
+            Assert.Equal(3000, new FileInfo(Path.Combine(data, "Trash", "files", "b.txt")).Length);
+            Assert.Contains("Path=" + Path.Combine(project, "b.txt"), File.ReadAllText(Path.Combine(data, "Trash", "info", "b.txt.trashinfo")));
+        }
+
+        [Fact]
+        public void DropMovesOntoAFolderItemAndCopiesFilesFromOutside()
+        {
+            OpenProject();
+            Select("a.mxml");
+            Point sub = list.PointToScreen(list.Items[1].Bounds.Location + new Size(5, 5));
+            DragEventArgs drag = new DragEventArgs(new MyDataObject(DataFormats.FileDrop, new[] { Path.Combine(project, "a.mxml") }, list),
+                0, sub.X, sub.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
+            FormDriver.Raise(list, "OnDragOver", drag);
+            Assert.Equal(DragDropEffects.Move, drag.Effect);
+            FormDriver.Raise(list, "OnDragDrop", drag);
+            Assert.True(File.Exists(Path.Combine(project, "sub", "a.mxml")));
+            Assert.Equal(new[] { "..", "sub", "b.txt" }, Names());
+
+            string outside = Path.Combine(FormDriver.TempFolder(), "lib.swc");
+            File.WriteAllText(outside, "swc");
+            drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { outside }), 0, sub.X, sub.Y, DragDropEffects.Copy, DragDropEffects.None);
+            FormDriver.Raise(list, "OnDragDrop", drag);
+            Assert.Equal(new[] { "..", "sub", "b.txt", "lib.swc" }, Names());
+            Assert.True(File.Exists(outside));
+        }
+
+        [Fact]
+        public void NewFromTemplateCopiesTheTemplateIntoTheListedFolder()
+        {
+            // the test host starts elsewhere, so the setting points at the template beside the build
+            Properties.Settings.Default["pathTemplate"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template");
+            OpenProject();
+            Activate("sub");
+            FormDriver.Raise(list.ContextMenuStrip, "OnOpening", new CancelEventArgs());
+            ToolStripMenuItem menuNew = (ToolStripMenuItem)list.ContextMenuStrip.Items["menuNew"];
+            menuNew.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Main.mxml").PerformClick();
+            Assert.Equal(new[] { "..", "c.as", "Main.mxml" }, Names());
+            Assert.Contains("mx:Application", File.ReadAllText(Path.Combine(project, "sub", "Main.mxml")));
         }
     }
 }
