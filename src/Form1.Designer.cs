@@ -119,6 +119,7 @@ namespace FlexGuiLauncher
             this.buttonCompile.TabIndex = 1;
             this.buttonCompile.Text = "コンパイル";
             this.buttonCompile.UseVisualStyleBackColor = true;
+            this.buttonCompile.Click += new System.EventHandler(this.buttonCompile_Click);
             // 
             // pathPanelProject
             // 
@@ -334,6 +335,8 @@ namespace FlexGuiLauncher
             this.listViewErrors.TabIndex = 0;
             this.listViewErrors.UseCompatibleStateImageBehavior = false;
             this.listViewErrors.View = System.Windows.Forms.View.Details;
+            this.listViewErrors.SelectedIndexChanged += new System.EventHandler(this.listViewErrors_SelectedIndexChanged);
+            this.listViewErrors.ItemActivate += new System.EventHandler(this.listViewErrors_ItemActivate);
             // 
             // columnErrorFile
             // 

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace FlexGuiLauncher
@@ -22,6 +24,22 @@ namespace FlexGuiLauncher
         /// ファイル一覧に表示中のフォルダ
         /// </summary>
         private string currentFolder = "";
+
+        /// <summary>
+        /// コンパイル中に受け取ったログの行
+        /// </summary>
+        private List<string> compileLog = new List<string>();
+
+        /// <summary>
+        /// 閉じた出力ストリームの数（標準出力と標準エラーの2つで終了）
+        /// </summary>
+        private int closedStreams;
+
+        /// <summary>
+        /// mxmlc のエラー行（ファイル(行): [col: 列 ]Error: 内容、または command line: Error: 内容）
+        /// </summary>
+        private static readonly Regex ErrorLine = new Regex(
+            "^(?:(?<file>.*)\\((?<row>[0-9]+)\\): (?:col: (?<col>[0-9]+) )?|command line: )(?<type>Error|Warning): (?<mess>.*)$");
 
         public Form1()
         {
@@ -436,6 +454,147 @@ namespace FlexGuiLauncher
             {
                 SHFOpRap.Copy(this, (string)((ToolStripItem)sender).Tag, this.currentFolder);
                 ShowFileList(this.currentFolder);
+            }
+        }
+
+        #endregion
+
+        #region コンパイル
+
+        private void buttonCompile_Click(object sender, EventArgs e)
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            string target = settings.strTargetFile;
+            string mxmlc = Path.Combine(Path.Combine(settings.strFlexPath, "bin"), "mxmlc.exe");
+
+            this.richTextBoxLog.Clear();
+            this.listViewErrors.Items.Clear();
+            this.richTextBoxErrorDetail.Clear();
+            this.tabControl1.SelectedTab = this.tabPageLog;
+            if (String.IsNullOrEmpty(target))
+            {
+                AppendLog("ターゲットが設定されていません。");
+                return;
+            }
+            if (!File.Exists(mxmlc))
+            {
+                AppendLog("mxmlc.exe が見つかりません: " + mxmlc);
+                return;
+            }
+
+            ProcessStartInfo psi = new ProcessStartInfo(mxmlc, settings.strFlexOption + " \"" + target + "\"");
+            psi.WorkingDirectory = Path.GetDirectoryName(target);
+            psi.UseShellExecute = false;
+            psi.CreateNoWindow = true;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            Process process = new Process();
+            process.StartInfo = psi;
+            process.OutputDataReceived += new DataReceivedEventHandler(this.compile_DataReceived);
+            process.ErrorDataReceived += new DataReceivedEventHandler(this.compile_DataReceived);
+
+            this.compileLog.Clear();
+            this.closedStreams = 0;
+            try
+            {
+                process.Start();
+            }
+            catch (Exception ex)
+            {
+                AppendLog(ex.Message);
+                return;
+            }
+            this.buttonCompile.Enabled = false;
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+        }
+
+        /// <summary>
+        /// 出力を1行ずつログへ。両方のストリームが閉じたら終了処理
+        /// </summary>
+        private void compile_DataReceived(object sender, DataReceivedEventArgs e)
+        {
+            string line = e.Data;
+            Process process = (Process)sender;
+            this.BeginInvoke(new MethodInvoker(delegate
+            {
+                if (line != null)
+                {
+                    this.compileLog.Add(line);
+                    AppendLog(line);
+                }
+                else if (++this.closedStreams == 2)
+                {
+                    process.WaitForExit();
+                    process.Dispose();
+                    CompileFinished();
+                }
+            }));
+        }
+
+        private void AppendLog(string line)
+        {
+            this.richTextBoxLog.Lock();
+            this.richTextBoxLog.AppendText(line + "\n");
+            this.richTextBoxLog.Unlock();
+        }
+
+        /// <summary>
+        /// ログからエラーを読み取り、エラータブに一覧表示する
+        /// </summary>
+        private void CompileFinished()
+        {
+            for (int i = 0; i < this.compileLog.Count; i++)
+            {
+                Match match = ErrorLine.Match(this.compileLog[i]);
+                if (!match.Success)
+                {
+                    continue;
+                }
+                ErrorLogStruct error = new ErrorLogStruct();
+                error.OriginalLog = this.compileLog[i];
+                error.EwFpath = match.Groups["file"].Value;
+                error.EwRownum = match.Groups["row"].Value;
+                error.EwColnum = match.Groups["col"].Value;
+                error.EwType = match.Groups["type"].Value;
+                error.EwMess = match.Groups["mess"].Value;
+                //空行の次が該当コード
+                if (i + 2 < this.compileLog.Count && this.compileLog[i + 1].Trim() == "" && this.compileLog[i + 2].Trim() != ""
+                    && !ErrorLine.IsMatch(this.compileLog[i + 2]))
+                {
+                    error.EwCode = this.compileLog[i + 2].Trim();
+                }
+
+                ListViewItem item = new ListViewItem(new string[] {
+                    error.EwFpath, error.EwRownum, error.EwColnum, error.EwType, error.EwMess });
+                item.Tag = error;
+                this.listViewErrors.Items.Add(item);
+            }
+            if (this.listViewErrors.Items.Count > 0)
+            {
+                this.tabControl1.SelectedTab = this.tabPageError;
+            }
+            this.buttonCompile.Enabled = true;
+        }
+
+        private void listViewErrors_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.listViewErrors.SelectedItems.Count > 0)
+            {
+                this.richTextBoxErrorDetail.Text = this.listViewErrors.SelectedItems[0].Tag.ToString();
+            }
+        }
+
+        private void listViewErrors_ItemActivate(object sender, EventArgs e)
+        {
+            if (this.listViewErrors.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            ErrorLogStruct error = (ErrorLogStruct)this.listViewErrors.SelectedItems[0].Tag;
+            if (error.EwFpath != "")
+            {
+                OpenInEditor(error.EwFpath, error.EwRownum);
             }
         }
 
