@@ -548,6 +548,7 @@ namespace FlexGuiLauncher
             this.buttonConfigSave.TabIndex = 8;
             this.buttonConfigSave.Text = "保存";
             this.buttonConfigSave.UseVisualStyleBackColor = true;
+            this.buttonConfigSave.Click += new System.EventHandler(this.buttonConfigSave_Click);
             // 
             // folderBrowserDialogProject
             // 

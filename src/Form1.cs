@@ -80,6 +80,7 @@ namespace FlexGuiLauncher
                 OpenProject(settings.strProjectPath);
             }
             this.pathPanelTarget.Path = settings.strTargetFile;
+            LoadConfig();
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
@@ -283,6 +284,7 @@ namespace FlexGuiLauncher
             {
                 Properties.Settings.Default.strTargetFile = path;
                 this.pathPanelTarget.Path = path;
+                LoadConfig();
             }
         }
 
@@ -596,6 +598,66 @@ namespace FlexGuiLauncher
             {
                 OpenInEditor(error.EwFpath, error.EwRownum);
             }
+        }
+
+        #endregion
+
+        #region flex-config
+
+        /// <summary>
+        /// ターゲットと同じフォルダの「ターゲット名-config.xml」（ターゲット未設定ならnull）
+        /// </summary>
+        private string ConfigFile()
+        {
+            string target = Properties.Settings.Default.strTargetFile;
+            if (String.IsNullOrEmpty(target))
+            {
+                return null;
+            }
+            return Path.Combine(Path.GetDirectoryName(target), Path.GetFileNameWithoutExtension(target) + "-config.xml");
+        }
+
+        /// <summary>
+        /// ターゲットの flex-config を読み込んで表示する。ファイルが無ければ空欄
+        /// </summary>
+        private void LoadConfig()
+        {
+            string file = ConfigFile();
+            ConfigXml config = (file == null) ? new ConfigXml() : new ConfigXml(file);
+            this.textBoxOutput.Text = config.getValue("output");
+            this.textBoxWidth.Text = config.getValue("default-size/width");
+            this.textBoxHeight.Text = config.getValue("default-size/height");
+            this.textBoxColor.Text = config.getValue("default-background-color");
+        }
+
+        private void buttonConfigSave_Click(object sender, EventArgs e)
+        {
+            string file = ConfigFile();
+            if (file == null)
+            {
+                MessageBox.Show(this, "ターゲットが設定されていません。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            int width, height;
+            if (!int.TryParse(this.textBoxWidth.Text, out width) || !int.TryParse(this.textBoxHeight.Text, out height))
+            {
+                MessageBox.Show(this, "幅と高さは整数で入力してください。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            OptionSet options = new OptionSet();
+            options.path = this.textBoxOutput.Text;
+            options.width = width;
+            options.height = height;
+            options.colorStr = this.textBoxColor.Text;
+
+            ConfigXml config = new ConfigXml();
+            if (config.Create(file))
+            {
+                config.setValueFromOptionSet(options);
+                config.Save();
+            }
+            LoadConfig();
         }
 
         #endregion
