@@ -312,11 +312,11 @@ namespace FlexGuiLauncher
         /// </summary>
         private string SelectedFilePath()
         {
-            if (this.listViewFiles.SelectedItems.Count == 0 || this.listViewFiles.SelectedItems[0].Index == 0)
+            if (this.listViewFiles.SelectedItems.Count > 0 && this.listViewFiles.SelectedItems[0].Index == 0)
             {
                 return null;
             }
-            return (string)this.listViewFiles.SelectedItems[0].Tag;
+            return SelectedPath();
         }
 
         private void menuRename_Click(object sender, EventArgs e)
@@ -467,7 +467,7 @@ namespace FlexGuiLauncher
         {
             Properties.Settings settings = Properties.Settings.Default;
             string target = settings.strTargetFile;
-            string mxmlc = Path.Combine(Path.Combine(settings.strFlexPath, "bin"), "mxmlc.exe");
+            string mxmlc = Path.Combine(settings.strFlexPath, "bin", "mxmlc.exe");
 
             this.richTextBoxLog.Clear();
             this.listViewErrors.Items.Clear();
