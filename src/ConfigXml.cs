@@ -52,7 +52,7 @@ namespace FlexGuiLauncher
                     // On any load failure Close runs, so no half-loaded document stays behind.
                     xmlDoc.Load(fname);
                 }
-                catch (FormatException)
+                catch (XmlException)
                 {
                     MessageBox.Show("ファイルのフォーマットが不正です。");
                     this.Close();
@@ -65,9 +65,9 @@ namespace FlexGuiLauncher
                     return false;
                 }
 
-                // DocumentElement is non-null after a successful Load, but the absolute path only
-                // matches when the document root itself is flex-config.
-                XmlElement n = xmlDoc.DocumentElement.SelectSingleNode("/flex-config") as XmlElement;
+                // DocumentElement is non-null after a successful Load. The path matches a document
+                // root that is flex-config, or a flex-config nested under another root.
+                XmlElement n = xmlDoc.DocumentElement.SelectSingleNode("/flex-config | /*/flex-config") as XmlElement;
                 if (n != null)
                 {
                     this.root = n;
@@ -76,8 +76,8 @@ namespace FlexGuiLauncher
                 }
             }
 
-            // Reached for a missing file or a loaded file whose root is not flex-config; appending
-            // a second root to a document that already has one throws here.
+            // Reached for a missing file or a loaded file whose root is not flex-config; as in
+            // Open, flex-config is then nested under the existing root.
             if (xmlDoc == null)
             {
                 xmlDoc = new XmlDocument();
@@ -85,7 +85,7 @@ namespace FlexGuiLauncher
 
             //新規作成
             XmlElement root = xmlDoc.CreateElement("flex-config");
-            xmlDoc.AppendChild(root);
+            (xmlDoc.DocumentElement ?? (XmlNode)xmlDoc).AppendChild(root);
             this.root = root;
             this.filename = fname;
 
@@ -118,7 +118,7 @@ namespace FlexGuiLauncher
                     Console.WriteLine(ex);
                     return false;
                 }
-                XmlElement n = xmlDoc.DocumentElement.SelectSingleNode("/flex-config") as XmlElement;
+                XmlElement n = xmlDoc.DocumentElement.SelectSingleNode("/flex-config | /*/flex-config") as XmlElement;
                 if (n == null)
                 {
                     n = xmlDoc.CreateElement("flex-config");
@@ -179,13 +179,12 @@ namespace FlexGuiLauncher
                         foreach (XmlNode childNode in currentNode.ChildNodes.Cast<XmlNode>().ToList())
                         {
 
-                            // Children are moved only into elements whose first child is not text,
-                            // and only names the target lacks, so text values and existing keys of
-                            // the first occurrence win; a target with no children makes FirstChild
-                            // null and throws.
+                            // Children are moved only into elements whose first child is not text
+                            // (or that have no children), and only names the target lacks, so text
+                            // values and existing keys of the first occurrence win.
                             if (
                                 targetNode.NodeType == XmlNodeType.Element &&
-                                targetNode.FirstChild.NodeType != XmlNodeType.Text &&
+                                (targetNode.FirstChild == null || targetNode.FirstChild.NodeType != XmlNodeType.Text) &&
                                 targetNode.SelectSingleNode(childNode.Name) == null)
                             {
                                 targetNode.AppendChild(childNode);
@@ -287,9 +286,10 @@ namespace FlexGuiLauncher
                 foreach (string X in xpaths)
                 {
                     tmpxpath += "/" + X;
-                    // The probe path starts with "/", so it is absolute from the document, not
-                    // from root.
-                    if (root.SelectSingleNode(tmpxpath) == null)
+                    // The probe is relative to root; a level that exists becomes the parent of the
+                    // next one.
+                    childElement = root.SelectSingleNode("." + tmpxpath) as XmlElement;
+                    if (childElement == null)
                     {
                         try
                         {
@@ -303,8 +303,6 @@ namespace FlexGuiLauncher
 
                         parentElement.AppendChild(childElement);
                     }
-                    // If a level already exists, childElement keeps its previous value, which may
-                    // be null.
                     parentElement = childElement;
                 }
 

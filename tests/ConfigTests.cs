@@ -65,6 +65,13 @@ namespace FlexGuiLauncher.Tests
             Assert.True(config.Create(path));
             Assert.Equal("a.swf", config.getValue("output"));
             Assert.Equal("", config.getValue("default-size/width"));
+
+            Write("<other><output>x.swf</output></other>");
+            Assert.True(config.Create(path));
+            config.setValue("output", "y.swf");
+            config.Save();
+            Assert.True(config.Create(path));
+            Assert.Equal("y.swf", config.getValue("output"));
         }
 
         [Fact]
@@ -92,6 +99,11 @@ namespace FlexGuiLauncher.Tests
             config.setValue("output", "");
             config.Save();
             Assert.Null(XDocument.Load(path).Root.Element("output"));
+
+            Write("<flex-config><default-size /><default-size><width>9</width></default-size></flex-config>");
+            Assert.True(new ConfigXml(path).Save());
+            Assert.Equal("<flex-config><default-size><width>9</width></default-size></flex-config>",
+                XDocument.Load(path).Root.ToString(SaveOptions.DisableFormatting));
         }
     }
 }
