@@ -118,7 +118,7 @@ namespace FlexGuiLauncher
         {
             public int cbSize;
             public int fMask;
-            public int hwnd;
+            public IntPtr hwnd;
             [MarshalAs(UnmanagedType.LPWStr)]
             public string lpVerb;
             [MarshalAs(UnmanagedType.LPWStr)]
@@ -128,13 +128,13 @@ namespace FlexGuiLauncher
             [MarshalAs(UnmanagedType.LPWStr)]
             public string lpDirectory;
             public int nShow;
-            public int hInstApp;
-            public int lpIDList;
+            public IntPtr hInstApp;
+            public IntPtr lpIDList;
             public string lpClass;
-            public int hkeyClass;
+            public IntPtr hkeyClass;
             public int dwHotKey;
-            public int hIcon;
-            public int hProcess;
+            public IntPtr hIcon;
+            public IntPtr hProcess;
         }
 
         // SHGetSpecialFolderPath Param ------->
@@ -255,6 +255,10 @@ namespace FlexGuiLauncher
             uint uFlags             // フラグ
             );
 
+        // SHGetFileInfo が返したアイコンハンドルの破棄
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         // ShellExecuteEx API宣言
         [DllImport("Shell32.dll", CharSet = CharSet.Auto)]
         public static extern int ShellExecuteEx(
@@ -292,7 +296,7 @@ namespace FlexGuiLauncher
         private struct SHFILEINFO
         {
             public IntPtr hIcon;                        // アイコンへのハンドル 
-            public IntPtr iIcon;                        // アイコンリスト内のインデックス 
+            public int iIcon;                           // アイコンリスト内のインデックス 
             public uint dwAttributes;                 // ファイル属性 
             /// <summary>
             /// The fixed buffer sizes (260 and 80) are part of the layout whose size is passed as
@@ -349,10 +353,13 @@ namespace FlexGuiLauncher
             IntPtr ret = SHGetFileInfo(path, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), typeParam);
 
             // Returns null when the call fails or no icon was produced, so callers must handle
-            // null.
+            // null. The returned Icon is a copy, because FromHandle does not own the shell's
+            // handle, which is destroyed here.
             if (ret != IntPtr.Zero && shinfo.hIcon != IntPtr.Zero)
             {
-                return Icon.FromHandle(shinfo.hIcon);
+                Icon icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+                DestroyIcon(shinfo.hIcon);
+                return icon;
             }
             else
             {
@@ -374,7 +381,7 @@ namespace FlexGuiLauncher
                 shinfo.cbSize = Marshal.SizeOf(typeof(SHELLEXECUTEINFO));
                 shinfo.fMask = SEE_MASK_INVOKEIDLIST;
                 shinfo.lpVerb = "Properties";           // プロパティ
-                shinfo.hwnd = (int)parent.Handle;       // 親ウィンドウを設定
+                shinfo.hwnd = parent.Handle;       // 親ウィンドウを設定
                 shinfo.lpParameters = null;
                 shinfo.lpDirectory = null;
                 shinfo.lpFile = fpath;

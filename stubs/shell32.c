@@ -32,7 +32,7 @@ typedef uint16_t WCHAR;
 
 typedef struct {
     void *hIcon;
-    intptr_t iIcon;
+    int32_t iIcon;
     uint32_t dwAttributes;
     char szDisplayName[260];
     char szTypeName[80];
@@ -52,19 +52,19 @@ typedef struct {
 typedef struct {
     int32_t cbSize;
     int32_t fMask;
-    int32_t hwnd;
+    void *hwnd;
     const WCHAR *lpVerb;
     const WCHAR *lpFile;
     const WCHAR *lpParameters;
     const WCHAR *lpDirectory;
     int32_t nShow;
-    int32_t hInstApp;
-    int32_t lpIDList;
+    void *hInstApp;
+    void *lpIDList;
     const char *lpClass;
-    int32_t hkeyClass;
+    void *hkeyClass;
     int32_t dwHotKey;
-    int32_t hIcon;
-    int32_t hProcess;
+    void *hIcon;
+    void *hProcess;
 } SHELLEXECUTEINFO;
 
 /*
