@@ -74,6 +74,10 @@ namespace FlexGuiLauncher
             {
                 return -1;
             }
+            if (itemY.SubItems[0].Text == "..")
+            {
+                return 1;
+            }
 
             //サイズ欄が空のフォルダは先頭
             if( itemX.SubItems[1].Text == "" && itemY.SubItems[1].Text != "")

@@ -38,8 +38,8 @@ namespace FlexGuiLauncher
         [Description("ドロップダウンメニューが開かれているときに発生します。")]
         public event CancelEventHandler DropDownOpening
         {
-            // Setting Cancel in a handler stops the menu from showing, while the check box stays
-            // checked.
+            // Setting Cancel in a handler stops the menu from showing, and the check box is then
+            // unchecked again.
             add { this.contextMenuStrip1.Opening += value; }
             remove { this.contextMenuStrip1.Opening -= value; }
         }
@@ -157,6 +157,8 @@ namespace FlexGuiLauncher
             }
             // Showing at this.Height places the menu's top-left at the control's bottom-left edge.
             this.contextMenuStrip1.Show(this, 0, this.Height);
+            // A cancelled Opening leaves the menu hidden and raises no Closed.
+            this.checkBox1.Checked = this.contextMenuStrip1.Visible;
 
 
         }

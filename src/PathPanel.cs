@@ -116,7 +116,10 @@ namespace FlexGuiLauncher
             System.Drawing.Graphics g = e.Graphics;
             // The control's BackColor is Transparent in the designer, so this fills with the
             // inherited background first.
-            g.FillRectangle(new SolidBrush(this.BackColor), 0, 0, this.Width, this.Height);
+            using (SolidBrush brush = new SolidBrush(this.BackColor))
+            {
+                g.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            }
 
             SmoothingMode pmode = g.SmoothingMode;
             g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -146,6 +149,7 @@ namespace FlexGuiLauncher
             // Joins the centers of the two caps. With w = 484 and arc = 18 the caps cover 0–18 and
             // 466–484, and the band runs from 9 to 475.
             g.FillRectangle(ab, arc / 2, y, w - arc, h + 0.5f);
+            ab.Dispose();
         }
 
         private void PathPanel_SizeChanged(object sender, EventArgs e)
