@@ -43,18 +43,21 @@ namespace FlexGuiLauncher {
 
         /// <summary>
         /// Releases every process handle but leaves the entries in the list, with their paths
-        /// blanked.
+        /// blanked. The list and the processes are only touched under its lock, as the Exited
+        /// handler runs on a pool thread.
         /// </summary>
         public static void Dispose() {
-            foreach (object o in _processList) {
-                ASProcessInfo proc = o as ASProcessInfo;
-                if (proc != null) {
-                    if (proc._process != null) {
-                        proc._process.Close();
-                        proc._process.Dispose();
-                        proc._process = null;
+            lock (_processList) {
+                foreach (object o in _processList) {
+                    ASProcessInfo proc = o as ASProcessInfo;
+                    if (proc != null) {
+                        if (proc._process != null) {
+                            proc._process.Close();
+                            proc._process.Dispose();
+                            proc._process = null;
+                        }
+                        proc._fpath = "";
                     }
-                    proc._fpath = "";
                 }
             }
         }
@@ -64,12 +67,14 @@ namespace FlexGuiLauncher {
 		}
 
 		public static bool Run(string fpath, string row) {
-			ASProcessInfo proc = FindProcessInfo(fpath);
-			if(proc != null) {
-				return proc.Start(row);
-			}
+			lock (_processList) {
+				ASProcessInfo proc = FindProcessInfo(fpath);
+				if(proc != null) {
+					return proc.Start(row);
+				}
 
-			return (new ASProcessInfo(fpath)).Start(row);
+				return (new ASProcessInfo(fpath)).Start(row);
+			}
 		}
 
 		private bool Start(string row) {
@@ -126,11 +131,17 @@ namespace FlexGuiLauncher {
 		}
 
 		private void EndEditProcess(object sender, System.EventArgs e) {
-			_process.Close();
-			_process.Dispose();
-			_process = null;
+			lock (_processList) {
+				// Dispose or a newer start may have replaced the process meanwhile.
+				if (_process != sender) {
+					return;
+				}
+				_process.Close();
+				_process.Dispose();
+				_process = null;
 
-			_processList.Remove(this);
+				_processList.Remove(this);
+			}
 		}
 
 	}
