@@ -381,7 +381,7 @@ namespace FlexGuiLauncher
                 shinfo.cbSize = Marshal.SizeOf(typeof(SHELLEXECUTEINFO));
                 shinfo.fMask = SEE_MASK_INVOKEIDLIST;
                 shinfo.lpVerb = "Properties";           // プロパティ
-                shinfo.hwnd = parent.Handle;       // 親ウィンドウを設定
+                shinfo.hwnd = parent.Handle;            // 親ウィンドウを設定
                 shinfo.lpParameters = null;
                 shinfo.lpDirectory = null;
                 shinfo.lpFile = fpath;
