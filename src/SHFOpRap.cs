@@ -508,7 +508,7 @@ namespace FlexGuiLauncher
 
             // Called by Windows API: SHGetSpecialFolderPath 
             SHGetSpecialFolderPath(
-                (IntPtr)0,         // ハンドルのウィンドウ所有者            
+                IntPtr.Zero,            // ハンドルのウィンドウ所有者            
                 lpszPath,               // パスを受信するバッファ
                 (uint)folderId,         // CSIDL     
                 false);                 // 作成フラグ：作成しない=false
