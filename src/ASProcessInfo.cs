@@ -86,7 +86,6 @@ namespace FlexGuiLauncher {
 			// The row is ignored here, because the running editor is only brought to the front.
 			if(_process != null && !_process.HasExited) {
 				//すでに起動済み
-				IntPtr ptr = _process.MainWindowHandle;
 				if(IsIconic(_process.MainWindowHandle)) {
 					ShowWindowAsync(_process.MainWindowHandle, SW_RESTORE);
 				}
@@ -102,7 +101,7 @@ namespace FlexGuiLauncher {
                     psi.FileName = _fpath;
                 } else {
                     if(Properties.Settings.Default.strAsOpenParam != string.Empty) {
-                        psi.Arguments = FlexGuiLauncher.Properties.Settings.Default.strAsOpenParam;
+                        psi.Arguments = Properties.Settings.Default.strAsOpenParam;
                         // %row is filled in before %fname. With "-n%row %fname", row "12" and
                         // C:\a.txt, this gives -n12 "C:\a.txt".
                         psi.Arguments = psi.Arguments.Replace("%row", row);
