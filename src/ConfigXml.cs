@@ -283,9 +283,9 @@ namespace FlexGuiLauncher
                 XmlElement parentElement = root;
                 XmlElement childElement = null;
 
-                foreach (string X in xpaths)
+                foreach (string name in xpaths)
                 {
-                    tmpxpath += "/" + X;
+                    tmpxpath += "/" + name;
                     // The probe is relative to root; a level that exists becomes the parent of the
                     // next one.
                     childElement = root.SelectSingleNode("." + tmpxpath) as XmlElement;
@@ -294,7 +294,7 @@ namespace FlexGuiLauncher
                         try
                         {
 
-                            childElement = xmlDoc.CreateElement(X);
+                            childElement = xmlDoc.CreateElement(name);
                         }
                         catch (System.Xml.XmlException)
                         {
@@ -334,7 +334,7 @@ namespace FlexGuiLauncher
             return "";
         }
 
-        public void setValueFromOptionSet(OptionSet d)
+        public void setValueFromOptionSet(OptionSet options)
         {
             if (!this.IsLoaded())
             {
@@ -342,10 +342,10 @@ namespace FlexGuiLauncher
             }
 
             // width and height are concatenated to strings, so 800 becomes "800".
-            setValue("output", d.path);
-            setValue("default-size/width", "" + d.width);
-            setValue("default-size/height", "" + d.height);
-            setValue("default-background-color", d.colorStr);
+            setValue("output", options.path);
+            setValue("default-size/width", "" + options.width);
+            setValue("default-size/height", "" + options.height);
+            setValue("default-background-color", options.colorStr);
         }
 
 
