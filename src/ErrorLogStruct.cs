@@ -68,11 +68,7 @@ namespace FlexGuiLauncher
                     return;
                 }
 
-                if (
-
-
-
-                    value.Equals("exception 'org.xml.sax.SAXParseException: Content is not allowed in trailing section.' while setting variable ''", StringComparison.CurrentCultureIgnoreCase))
+                if (value.Equals("exception 'org.xml.sax.SAXParseException: Content is not allowed in trailing section.' while setting variable ''", StringComparison.CurrentCultureIgnoreCase))
                 {
                     ewMess = "設定:セッションの外側に無効な記述が存在します。";
                     return;
@@ -189,7 +185,7 @@ namespace FlexGuiLauncher
                     Match match = regex.Match(value);
                     if (match.Success)
                     {
-                        ewMess = String.Format("設定:開始・終了タグが正しく記述されていません。");
+                        ewMess = "設定:開始・終了タグが正しく記述されていません。";
                         continueFlag = false;
                     }
                 }
