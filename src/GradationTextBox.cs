@@ -117,7 +117,7 @@ namespace FlexGuiLauncher
                     rc = this.ClientRectangle;
                     // Shifts text 1 pixel left, from the file's own note, to line up with native
                     // text.
-                    rc.X -= (1);
+                    rc.X -= 1;
 
                     TextRenderer.DrawText(g, this.Text, this.Font, rc,
                         this.ForeColor, flags);
